@@ -1,0 +1,48 @@
+using System;
+using System.Xml;
+using System.Windows.Forms;
+
+namespace EnregistreurWeb
+{
+    public partial class Accueil : Form
+    {
+        private String cheminDescriptionInterface;
+        private String cheminEnregistrement;
+        Serveur serveur;
+
+        public Boolean clicSouris = true;
+        public Boolean passageSouris = false;
+
+        public Accueil(String cheminDesrc, String cheminEnre)
+        {
+            InitializeComponent();
+            serveur = new Serveur("http://localhost:5000/");
+            cheminDescriptionInterface = cheminDesrc;
+            cheminEnregistrement = cheminEnre;
+            XmlDeclaration xmldecl = serveur.doc.CreateXmlDeclaration("1.0", "utf-8", null);
+            XmlElement racine = serveur.doc.CreateElement("sequence");
+            serveur.doc.AppendChild(racine);
+        }
+       
+        
+        private void BtDemarrer_Click(object sender, EventArgs e)
+        {
+            BtDemarrer.Enabled = false;
+            BtPause.Enabled = true;
+            serveur.enPause = false;
+        }
+
+        private void BtPause_Click(object sender, EventArgs e)
+        {
+            BtDemarrer.Enabled = true;
+            BtPause.Enabled = false;
+            serveur.enPause = true;
+        }
+
+        private void BtTerminer_Click(object sender, EventArgs e)
+        {
+            serveur.doc.Save(cheminEnregistrement);
+            Close();
+        }
+    }
+}
