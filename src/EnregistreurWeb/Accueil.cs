@@ -42,6 +42,7 @@ namespace EnregistreurWeb
         private void BtTerminer_Click(object sender, EventArgs e)
         {
             serveur.doc.Save(cheminEnregistrement);
+            serveur.Stop();
             Close();
         }
     }
