@@ -13,6 +13,7 @@ class Serveur
     private Mutex mutex = new Mutex();
     private Semaphore evenEnAttente = new Semaphore(0,1);
     public Boolean enPause = true;
+    public String cheminDescription;
     public XmlDocument doc = new XmlDocument();
 
     public Serveur(string uriPrefix)
@@ -140,7 +141,7 @@ class Serveur
 
     public String rechercheNoeud(String xpath)
     {
-        String chemin = "D:/These/Editeur_assistance/Parametres/Descriptions_assistance/page_CAF/caf.interface";
+        String chemin = cheminDescription;
         XmlDocument doc = new XmlDocument();
         doc.Load(chemin);
         XmlNode noeudTrouve = null;

@@ -101,4 +101,17 @@ public class EnregistreurTests : IDisposable
         Assert.Equal("HTTP/1.1 204 No Content", Poster(Clic));
         Assert.Equal("<sequence />", Terminer());
     }
+
+    [Fact]
+    public void DemarrerEnregistreLesEvenementsDesComposantsDecritsJusquaArreter()
+    {
+        Cliquer("BtDemarrer");
+        Assert.Equal("HTTP/1.1 204 No Content", Poster(Clic));
+        Poster("[ m:codeChar \"a\"; m:eventType \"keypress\"; m:url \"http://exemple/\"; m:target \"/html/body/form/input\"; ]");
+        Assert.Equal("HTTP/1.1 204 No Content", Poster("[ m:eventType \"click\"; m:url \"http://exemple/\"; m:target \"/html/body/div\"; ]"));
+        Cliquer("BtPause");
+        Poster(Clic);
+        Assert.Equal("<sequence><evenement idComp=\"btnValider\" type=\"mouseClicked\" />"
+            + "<evenement idComp=\"champNom\" type=\"keypress\" valeur=\"a\" /></sequence>", Terminer());
+    }
 }

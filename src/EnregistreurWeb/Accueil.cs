@@ -19,6 +19,7 @@ namespace EnregistreurWeb
             serveur = new Serveur("http://localhost:5000/");
             cheminDescriptionInterface = cheminDesrc;
             cheminEnregistrement = cheminEnre;
+            serveur.cheminDescription = cheminDescriptionInterface;
             XmlDeclaration xmldecl = serveur.doc.CreateXmlDeclaration("1.0", "utf-8", null);
             XmlElement racine = serveur.doc.CreateElement("sequence");
             serveur.doc.AppendChild(racine);
