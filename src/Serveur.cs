@@ -13,6 +13,8 @@ class Serveur
     private Mutex mutex = new Mutex();
     private Semaphore evenEnAttente = new Semaphore(0,1);
     public Boolean enPause = true;
+    public Boolean clicSouris = true;
+    public Boolean passageSouris = false;
     public String cheminDescription;
     public XmlDocument doc = new XmlDocument();
 
@@ -135,7 +137,7 @@ class Serveur
         string target = messageLocal.Substring(0, messageLocal.IndexOf(";") - 1).Substring(10);
         string idComp = rechercheNoeud(target);
         MessageBox.Show(typeDEvenement + '_' + idComp +'_' + codeChar);
-        if (!idComp.Equals(""))
+        if (!idComp.Equals("") && (clicSouris || typeDEvenement != "mouseClicked") && (passageSouris || typeDEvenement != "mouseEntered"))
             ajouterEvenement(typeDEvenement, idComp, codeChar);
     }
 

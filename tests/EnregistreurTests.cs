@@ -14,6 +14,7 @@ using Xunit;
 public class EnregistreurTests : IDisposable
 {
     const String Clic = "[ m:eventType \"click\"; m:url \"http://exemple/\"; m:target \"/html/body/form/button\"; ]";
+    const String Passage = "[ m:eventType \"mouseover\"; m:url \"http://exemple/\"; m:target \"/html/body/form/button\"; ]";
     readonly String cheminEnregistrement = Path.GetTempFileName();
     readonly Accueil fenetre;
 
@@ -113,5 +114,20 @@ public class EnregistreurTests : IDisposable
         Poster(Clic);
         Assert.Equal("<sequence><evenement idComp=\"btnValider\" type=\"mouseClicked\" />"
             + "<evenement idComp=\"champNom\" type=\"keypress\" valeur=\"a\" /></sequence>", Terminer());
+    }
+
+    [Fact]
+    public void LesOptionsChoisissentClicsOuPassagesDeLaSouris()
+    {
+        Cliquer("BtDemarrer");
+        Poster(Passage);
+        Poster(Clic);
+        ToolStripMenuItem options = (ToolStripMenuItem)((MenuStrip)fenetre.Controls["menuStrip1"]).Items[0];
+        options.DropDownItems["clicsToolStripMenuItem"].PerformClick();
+        options.DropDownItems["mouvementDeLaSourisToolStripMenuItem"].PerformClick();
+        Poster(Passage);
+        Poster(Clic);
+        Assert.Equal("<sequence><evenement idComp=\"btnValider\" type=\"mouseClicked\" />"
+            + "<evenement idComp=\"btnValider\" type=\"mouseEntered\" /></sequence>", Terminer());
     }
 }

@@ -101,12 +101,14 @@ namespace EnregistreurWeb
             this.clicsToolStripMenuItem.Name = "clicsToolStripMenuItem";
             this.clicsToolStripMenuItem.Size = new System.Drawing.Size(277, 24);
             this.clicsToolStripMenuItem.Text = "Clics de la souris";
+            this.clicsToolStripMenuItem.Click += new System.EventHandler(this.clicsToolStripMenuItem_Click);
             // 
             // mouvementDeLaSourisToolStripMenuItem
             // 
             this.mouvementDeLaSourisToolStripMenuItem.Name = "mouvementDeLaSourisToolStripMenuItem";
             this.mouvementDeLaSourisToolStripMenuItem.Size = new System.Drawing.Size(277, 24);
             this.mouvementDeLaSourisToolStripMenuItem.Text = "Mouvements de la souris";
+            this.mouvementDeLaSourisToolStripMenuItem.Click += new System.EventHandler(this.mouvementDeLaSourisToolStripMenuItem_Click);
             // 
             // evenementsSurLesMenusToolStripMenuItem
             // 

@@ -46,5 +46,19 @@ namespace EnregistreurWeb
             serveur.Stop();
             Close();
         }
+
+        private void clicsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            clicSouris = !clicSouris;
+            clicsToolStripMenuItem.Checked = clicSouris;
+            serveur.clicSouris = clicSouris;
+        }
+
+        private void mouvementDeLaSourisToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            passageSouris = !passageSouris;
+            mouvementDeLaSourisToolStripMenuItem.Checked = passageSouris;
+            serveur.passageSouris = passageSouris;
+        }
     }
 }
