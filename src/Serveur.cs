@@ -135,6 +135,13 @@ class Serveur
         string url = messageLocal.Substring(0, messageLocal.IndexOf(";") - 1).Substring(7);
         messageLocal = messageLocal.Substring(messageLocal.IndexOf("m:target "));
         string target = messageLocal.Substring(0, messageLocal.IndexOf(";") - 1).Substring(10);
+        mutex.WaitOne();
+        if (this.message.Length > 0)
+            this.message += ",\n";
+        else
+            evenEnAttente.Release();
+        this.message += message;
+        mutex.ReleaseMutex();
         string idComp = rechercheNoeud(target);
         MessageBox.Show(typeDEvenement + '_' + idComp +'_' + codeChar);
         if (!idComp.Equals("") && (clicSouris || typeDEvenement != "mouseClicked") && (passageSouris || typeDEvenement != "mouseEntered"))

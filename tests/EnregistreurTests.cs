@@ -130,4 +130,13 @@ public class EnregistreurTests : IDisposable
         Assert.Equal("<sequence><evenement idComp=\"btnValider\" type=\"mouseClicked\" />"
             + "<evenement idComp=\"btnValider\" type=\"mouseEntered\" /></sequence>", Terminer());
     }
+
+    [Fact]
+    public void UnGetRendLesEvenementsEnAttente()
+    {
+        Cliquer("BtDemarrer");
+        Poster(Clic);
+        Poster(Passage);
+        Assert.EndsWith("\r\n\r\n[\n" + Clic.Substring(1, Clic.Length - 2) + ",\n" + Passage.Substring(1, Passage.Length - 2) + "\n]\n", Envoyer("GET"));
+    }
 }
