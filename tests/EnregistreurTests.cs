@@ -46,7 +46,8 @@ public class EnregistreurTests : IDisposable
         return enregistrement.OuterXml;
     }
 
-    // Requête HTTP écrite à la main : le serveur ferme la connexion après chaque réponse, attendue 10 s au plus.
+    // Requête HTTP écrite à la main (sous Mono, HttpWebRequest reste parfois bloqué sur les réponses
+    // de ce serveur dans le même processus) ; réponse attendue 10 s au plus.
     static String Envoyer(String methode, String chemin = "/", String corps = "")
     {
         using (TcpClient client = new TcpClient("localhost", 5000))
