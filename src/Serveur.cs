@@ -91,15 +91,23 @@ class Serveur
                 // Read content
                 StreamReader stream = new StreamReader(request.InputStream);
                 String contenu = stream.ReadToEnd();
-                if (contenu.Length > 0 && contenu[0] == '[')
+                try
                 {
-                    contenu = contenu.Substring(1, contenu.Length - 2);
-                }
+                    if (contenu.Length > 0 && contenu[0] == '[')
+                    {
+                        contenu = contenu.Substring(1, contenu.Length - 2);
+                    }
 
-                if(!enPause) lancerEvenement(contenu);
+                    if(!enPause) lancerEvenement(contenu);
                 
 
-                response.StatusCode = 204;
+                    response.StatusCode = 204;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    // Body lacking one of the expected fields or its ';'
+                    response.StatusCode = 400;
+                }
             }
             else if (method == "options")
             {

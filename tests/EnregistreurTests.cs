@@ -111,6 +111,7 @@ public class EnregistreurTests : IDisposable
         Assert.Equal("HTTP/1.1 204 No Content", Poster(Clic));
         Poster("[ m:codeChar \"a\"; m:eventType \"keypress\"; m:url \"http://exemple/\"; m:target \"/html/body/form/input\"; ]");
         Assert.Equal("HTTP/1.1 204 No Content", Poster("[ m:eventType \"click\"; m:url \"http://exemple/\"; m:target \"/html/body/div\"; ]"));
+        Assert.Equal("HTTP/1.1 400 Bad Request", Poster("[ m:eventType \"click\"; m:url \"http://exemple/\"; ]"));
         Cliquer("BtPause");
         Poster(Clic);
         Assert.Equal("<sequence><evenement idComp=\"btnValider\" type=\"mouseClicked\" />"
