@@ -153,7 +153,7 @@ class Serveur
         string idComp = rechercheNoeud(target);
         MessageBox.Show(typeDEvenement + '_' + idComp +'_' + codeChar);
         if (!idComp.Equals("") && (clicSouris || typeDEvenement != "mouseClicked") && (passageSouris || typeDEvenement != "mouseEntered"))
-            ajouterEvenement(typeDEvenement, idComp, codeChar);
+            lock (doc) ajouterEvenement(typeDEvenement, idComp, codeChar);
     }
 
     public String rechercheNoeud(String xpath)

@@ -42,7 +42,7 @@ namespace EnregistreurWeb
 
         private void BtTerminer_Click(object sender, EventArgs e)
         {
-            serveur.doc.Save(cheminEnregistrement);
+            lock (serveur.doc) serveur.doc.Save(cheminEnregistrement);
             serveur.Stop();
             Close();
         }
