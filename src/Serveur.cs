@@ -38,8 +38,6 @@ class Serveur
         // Setup the next request to come in
         listener.BeginGetContext(ConnectionHandler, null);
 
-        string debug_thread = "(" + Thread.CurrentThread.ManagedThreadId + ") ";
-
         // Extract request and response objects
         var request = ctx.Request;
         var response = ctx.Response;
@@ -158,9 +156,8 @@ class Serveur
 
     public String rechercheNoeud(String xpath)
     {
-        String chemin = cheminDescription;
         XmlDocument doc = new XmlDocument();
-        doc.Load(chemin);
+        doc.Load(cheminDescription);
         XmlNode noeudTrouve = null;
         try
         {
