@@ -13,11 +13,11 @@ namespace EnregistreurWeb
         public Boolean clicSouris = true;
         public Boolean passageSouris = false;
 
-        public Accueil(String cheminDesrc, String cheminEnre)
+        public Accueil(String cheminDescr, String cheminEnre)
         {
             InitializeComponent();
             serveur = new Serveur("http://localhost:5000/");
-            cheminDescriptionInterface = cheminDesrc;
+            cheminDescriptionInterface = cheminDescr;
             cheminEnregistrement = cheminEnre;
             serveur.cheminDescription = cheminDescriptionInterface;
             XmlDeclaration xmldecl = serveur.doc.CreateXmlDeclaration("1.0", "utf-8", null);
