@@ -54,7 +54,7 @@ class Serveur
             response.AddHeader("access-control-allow-headers", requestedHeaders);
         }
 
-        // Retrieve HTTP a method for convenience
+        // Retrieve the HTTP method for convenience
         String method = request.HttpMethod.ToLower();
 
         // If client requests something else than the default resource, return 404
